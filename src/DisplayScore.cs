@@ -78,8 +78,10 @@ public class DisplayScore : MonoBehaviour {
 		ValueOfScore [1] = 0;
 		ValueOfScore [2] = 0;
 		packDown (punch);
-		secondDigit.sprite = secondDigitSprite [0];
-		thirdDigit.sprite = thirdDigitSprite [0];
+		secondDigit.sprite = secondDigitSprite [ValueOfScore [1]];
+		thirdDigit.sprite = thirdDigitSprite [ValueOfScore [0]];
+		secondDigit.enabled = true;
+		thirdDigit.enabled = true;
 		LeanTween.delayedCall(gameObject, 0.8f, "disappearScore");
 	}
 	
