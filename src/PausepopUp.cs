@@ -50,6 +50,7 @@ public class PausepopUp : MonoBehaviour {
 		// Time scale goes back to 1 before the tween, which would not advance at 0.
 		Time.timeScale = 1;
 		Play.reply = true;
+		Play.gameStart = false;
 		bgmAudio.playTitleBGM ();
 		play.animateLight ();
 		GameOverPopUp.popUpAppear = false;
