@@ -1,6 +1,6 @@
 using UnityEngine;
 /// <summary>
-/// PostTweet has no body, so calling it does nothing.
+/// Opens Twitter's tweet page with the score saved as GameScore.
 /// </summary>
 public class TweetScoreSubmit : MonoBehaviour
 {
@@ -15,5 +15,7 @@ public class TweetScoreSubmit : MonoBehaviour
 	
 	public void PostTweet()
 	{
+		string text = "I punched " + PlayerPrefs.GetInt("GameScore") + " times. Can you beat me?";
+		Application.OpenURL("https://twitter.com/intent/tweet?text=" + System.Uri.EscapeDataString(text));
 	}
 }

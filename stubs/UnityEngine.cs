@@ -137,6 +137,7 @@ namespace UnityEngine {
 			Clear ();
 			PlayerPrefs.DeleteAll ();
 			Social.boards.Clear ();
+			Social.localUser.authenticated = false;
 			Time.timeScale = 1;
 			Application.quit = false;
 		}
