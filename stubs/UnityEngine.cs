@@ -9,7 +9,6 @@ using System.Reflection;
 namespace UnityEngine {
 	public class Object {
 		public string name;
-		public override string ToString () { return name; }
 	}
 
 	public class Sprite : Object { }
