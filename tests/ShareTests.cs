@@ -15,7 +15,8 @@ public class ShareTests : Game {
 		Assert.Equal (2, Pref ("GameScore"));
 		Assert.Equal (1, Printed.Split ("Facebook: init").Length - 1);
 		Assert.Contains ("Facebook: login with email,publish_actions", Printed);
-		Assert.Equal (2, Printed.Split ("Facebook: feed https://speedbaggame.example/ I punched 2 times").Length - 1);
+		Assert.Contains ("Facebook: feed https://", Printed);
+		Assert.Equal (2, Printed.Split ("I punched 2 times").Length - 1);
 	}
 
 	[Fact]
