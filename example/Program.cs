@@ -104,10 +104,11 @@ public class Scene {
 
 	// Runs one command; false once the game has quit.
 	public bool Run (string line) {
-		string[] words = line.Trim ().Split (' ', 2);
+		line = line.Trim ();
+		string[] words = line.Split (' ', 2);
 		string arg = words.Length > 1 ? words[1] : "";
-		var button = buttons.Select (b => b.Split (' ')).FirstOrDefault (b => b[0] == arg);
-		if (words[0] == "tap" && button != null) {
+		var button = words[0] == "tap" ? buttons.Select (b => b.Split (' ')).FirstOrDefault (b => b[0] == arg) : null;
+		if (button != null) {
 			for (int i = 2; i < 4; i++)
 				if (button[i] != "-")
 					scripts[button[1]].gameObject.SendMessage (button[i]);
@@ -116,16 +117,16 @@ public class Scene {
 			GUILayout.clicked = arg;
 			Engine.Step (step);
 			Engine.Step (step);
-		} else if (line.Trim () == "key escape") {
+		} else if (line == "key escape") {
 			Input.down = KeyCode.Escape;
 			Engine.Step (step);
 		} else if (words[0] == "wait" && float.TryParse (arg, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds)) {
 			for (int i = (int)Math.Round (seconds / step); i > 0; i--)
 				Engine.Step (step);
-		} else if (line.Trim () == "show") {
+		} else if (line == "show") {
 			Show ();
-		} else if (line.Trim () != "") {
-			Console.WriteLine ("unknown: " + line.Trim ());
+		} else if (line != "") {
+			Console.WriteLine ("unknown: " + line);
 		}
 		return !Application.quit;
 	}
