@@ -55,7 +55,7 @@ public class DisplayScore : MonoBehaviour {
 	}
 
 	//Function to display the score
-	public void UpdateScroe(int score) {
+	public void UpdateScore(int score) {
 		int punch = 0;
 		if (Score.bonusCount >= 20) {
 			punch = 25;

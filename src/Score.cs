@@ -68,7 +68,7 @@ public class Score : MonoBehaviour {
 			punchCount = punchCount + 1;
 			//bonus
 			bonusCount = bonusCount + 1;
-			displayScript.UpdateScroe(punchCount);
+			displayScript.UpdateScore(punchCount);
 		} else {
 			//if the randonNumber is not equal to the bag number touched or light is off
 			GamePlay.lightOn = false;
@@ -78,7 +78,7 @@ public class Score : MonoBehaviour {
 			// Any miss or tap on an unlit bag resets the bonus streak to zero.
 			bonusCount = 0;
 			wrongPunchCount = wrongPunchCount + 1;
-			displayScript.UpdateScroe(punchCount);
+			displayScript.UpdateScore(punchCount);
 		}
 	}
 
