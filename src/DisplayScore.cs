@@ -49,7 +49,6 @@ public class DisplayScore : MonoBehaviour {
 			ValueOfScore [i] = n % 10;
 			i++;
 			n = n / 10;
-			n = (int)Mathf.Floor (n);
 		}
 		
 	}

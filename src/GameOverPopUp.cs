@@ -51,7 +51,6 @@ public class GameOverPopUp : MonoBehaviour {
 			ValueOfScore [i] = n % 10;
 			i++;
 			n = n / 10;
-			n = (int)Mathf.Floor (n);
 		}
 	}
 

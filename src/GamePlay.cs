@@ -77,7 +77,7 @@ public class GamePlay : MonoBehaviour {
 
 	//Game Launch of light
 	IEnumerator timeStart() {
-		randomNumber = (int)Random.Range (0, 3);
+		randomNumber = Random.Range (0, 3);
 
 		yellowLight [0].enabled = false;
 		yellowLight [1].enabled = false;

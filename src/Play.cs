@@ -468,8 +468,7 @@ public class Play : MonoBehaviour {
 	/// </summary>
 	void packDown(int n){
 		int count=0;
-		// Integer division already truncates, so the Floor step leaves n unchanged.
-		for (; n>0; n/=10, n = (int)Mathf.Floor (n))
+		for (; n>0; n/=10)
 		{
 			ValueOfScore[count] = n % 10;
 			count++;

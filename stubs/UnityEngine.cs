@@ -188,10 +188,6 @@ namespace UnityEngine {
 		public static void DeleteAll () { ints.Clear (); }
 	}
 
-	public static class Mathf {
-		public static float Floor (float f) { return (float)Math.Floor (f); }
-	}
-
 	public static class Random {
 		static readonly System.Random random = new System.Random ();
 		public static int Range (int min, int max) { return random.Next (min, max); }
