@@ -99,7 +99,6 @@ public class GameOverPopUp : MonoBehaviour {
 			playerCoins = playerCoins + 50;
 		}
 		PlayerPrefs.SetInt ("Coins", playerCoins);
-		int addeCoins = PlayerPrefs.GetInt ("Coins");
 		
 		//To Store Player Score
 		int score = PlayerPrefs.GetInt ("PlayerScore");
@@ -114,7 +113,7 @@ public class GameOverPopUp : MonoBehaviour {
 		ValueOfScore [2] = 0;
 		ValueOfScore [3] = 0;
 		ValueOfScore [4] = 0;
-		packDown (addeCoins);
+		packDown (playerCoins);
 		CoinDigit [0].sprite = digit [ValueOfScore [0]];
 		CoinDigit [1].sprite = digit [ValueOfScore [1]];
 		CoinDigit [2].sprite = digit [ValueOfScore [2]];
