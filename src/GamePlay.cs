@@ -71,12 +71,12 @@ public class GamePlay : MonoBehaviour {
 		} else if (Play.powerUpTime == 3){
 			repeatTimer = 0.5f;
 		}
-		StartCoroutine (timeStart ());
+		StartCoroutine (lightStart ());
 		StartCoroutine (timerStart ());
 	}
 
 	//Game Launch of light
-	IEnumerator timeStart() {
+	IEnumerator lightStart() {
 		randomNumber = Random.Range (0, 3);
 
 		yellowLight [0].enabled = false;
@@ -96,7 +96,7 @@ public class GamePlay : MonoBehaviour {
 
 		yield return new WaitForSeconds (repeatTimer/1.25f);
 		if (timerCount != 0 && !Play.reply) {
-			yield return StartCoroutine (timeStart ());
+			yield return StartCoroutine (lightStart ());
 		} else {
 			yellowLight [0].enabled = false;
 			yellowLight [1].enabled = false;
